@@ -902,6 +902,127 @@ public partial class Card_suffling : MonoBehaviour
 		}
 	}
 
+	//Function for a computer player's call from its four cards at sorting orders first_slot..first_slot+3
+	public virtual void call_by_card (int first_slot)
+	{
+		int[] suit_cards = new int[5];
+		int[] suit_points = new int[5];
+		int points = 0;
+		Component[] ct = gameObject.GetComponentsInChildren (typeof(Transform));
+		foreach (Transform t in ct) {
+			if (t.gameObject.name.Length < 4) {
+				int order = t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder;
+				if (order >= first_slot && order < first_slot + 4) {
+					int suit = "cdhs".IndexOf (t.gameObject.name [0]) + 1;
+					suit_cards [suit] += 1;
+					suit_points [suit] += play.card_point (t.gameObject.name);
+					points += play.card_point (t.gameObject.name);
+				}
+			}
+		}
+		// The trump is the suit with most cards, and on a tie the one with more points: 1 club,
+		// 2 diamond, 3 heart, 4 spade.
+		tram = 1;
+		for (int suit = 2; suit <= 4; suit++) {
+			if (suit_cards [suit] > suit_cards [tram] || (suit_cards [suit] == suit_cards [tram] && suit_points [suit] > suit_points [tram]))
+				tram = suit;
+		}
+		// The call goes up to 13 plus the hand's points plus the cards of the trump suit, at most
+		// 28. Below 16, or with no point card, it passes with 0.
+		call = 13 + points + suit_cards [tram];
+		if (points == 0 || call < 16)
+			call = 0;
+		if (call > 28)
+			call = 28;
+	}
+
+	//Function for a computer player to double when its own call would reach the top call
+	public virtual void set_double (int player)
+	{
+		call_by_card (4 * (player - 1));
+		if (call >= max_call) {
+			if (player == 2)
+				player_2_double = true;
+			else if (player == 3)
+				player_3_double = true;
+			else if (player == 4)
+				player_4_double = true;
+		}
+	}
+
+	//Function to check the dealt hands: four jacks in a hand or a team without trump cancel the
+	//deal through cancle_play, a hand without J, 9, A or 10 through cancle_play2
+	public virtual void legal_play_check ()
+	{
+		char tram_suit = "0cdhs" [final_tram];
+		jack_no_1 = jack_no_2 = jack_no_3 = jack_no_4 = 0;
+		team_1_tram = false;
+		team_2_tram = false;
+		player_1_no_point = player_2_no_point = player_3_no_point = player_4_no_point = true;
+		Component[] ct = gameObject.GetComponentsInChildren (typeof(Transform));
+		foreach (Transform t in ct) {
+			if (t.gameObject.name.Length < 4) {
+				int order = t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder;
+				// Slots 0-3 and 16-19 are player 1's, and so on; the seven card set aside at 100
+				// is player 1's too.
+				int player = order == 100 ? 1 : order % 16 / 4 + 1;
+				bool jack = t.gameObject.name [1] == 'j';
+				bool point = play.card_point (t.gameObject.name) > 0;
+				if (t.gameObject.name [0] == tram_suit) {
+					if (player == 1 || player == 3)
+						team_1_tram = true;
+					else
+						team_2_tram = true;
+				}
+				if (player == 1) {
+					if (jack)
+						jack_no_1 += 1;
+					if (point)
+						player_1_no_point = false;
+				} else if (player == 2) {
+					if (jack)
+						jack_no_2 += 1;
+					if (point)
+						player_2_no_point = false;
+				} else if (player == 3) {
+					if (jack)
+						jack_no_3 += 1;
+					if (point)
+						player_3_no_point = false;
+				} else if (player == 4) {
+					if (jack)
+						jack_no_4 += 1;
+					if (point)
+						player_4_no_point = false;
+				}
+			}
+		}
+		cancle_play = jack_no_1 > 3 || jack_no_2 > 3 || jack_no_3 > 3 || jack_no_4 > 3 || team_1_tram == false || team_2_tram == false;
+		cancle_play2 = player_1_no_point || player_2_no_point || player_3_no_point || player_4_no_point;
+	}
+
+	//Function for the 7'th card trump: the card dealt at slot 18 names the trump and is set aside
+	//at order 100 until the trump shows
+	public virtual void seven_tram_point_check ()
+	{
+		Component[] ct = gameObject.GetComponentsInChildren (typeof(Transform));
+		foreach (Transform t in ct) {
+			if (t.gameObject.name == seven_card_name) {
+				t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder = 100;
+				final_tram = "cdhs".IndexOf (seven_card_name [0]) + 1;
+			}
+		}
+		if (final_tram == 1)
+			tram_control.tram_sprite = tram_control.sprite_club;
+		else if (final_tram == 2)
+			tram_control.tram_sprite = tram_control.sprite_diamond;
+		else if (final_tram == 3)
+			tram_control.tram_sprite = tram_control.sprite_heart;
+		else if (final_tram == 4)
+			tram_control.tram_sprite = tram_control.sprite_spade;
+		legal_play_check ();
+	}
+
 	//Function to play warning sound
 	public virtual void sound ()
 	{
@@ -1324,6 +1445,22 @@ public partial class Card_suffling : MonoBehaviour
 		}
 		if (GUI.Button (new Rect (125, 145, 50, 40), "OK"))
 			double_gui = false;
+	}
+
+	//GUI Function for 7'th card trump
+	public virtual void DoMyWindow2 (int windowID)
+	{
+		GUI.skin = Menuskin3;
+		GUI.skin.label.fontSize = 25;
+		GUI.Label (new Rect (0, 0, 300, 80), "7'th Card Trump\nTop Call: " + (max_call));
+		GUI.Label (new Rect (0, 80, 300, 40), "The trump card is set aside");
+		GUI.skin.button.fontSize = 20;
+		// OK closes the window; play starts only when neither cancel flag is raised.
+		if (GUI.Button (new Rect (125, 145, 50, 40), "OK")) {
+			seven_play = false;
+			if (cancle_play == false && cancle_play2 == false)
+				game_on = true;
+		}
 	}
 
 	//GUI Function for check marraige

@@ -557,6 +557,105 @@ public partial class Play : MonoBehaviour
 	}
     }
 
+    // Computer players choose their card from trace[0..i]
+
+    public void player_2_on(string[] trace, int i)
+    {
+        player_2_card = computer_card(trace, i, ref pause_player_2);
+    }
+
+    public void player_3_on(string[] trace, int i)
+    {
+        player_3_card = computer_card(trace, i, ref pause_player_3);
+    }
+
+    public void player_4_on(string[] trace, int i)
+    {
+        player_4_card = computer_card(trace, i, ref pause_player_4);
+    }
+
+    // A lead is the highest card, which also sets the suit to follow. A follower plays its highest
+    // card of the led suit; without one it asks for the hidden trump, pausing the game and
+    // returning "0" so that it plays on its next turn, or with the trump shown plays its highest
+    // trump, or else its lowest card.
+    string computer_card(string[] trace, int i, ref bool pause_player)
+    {
+        if (card_name == "0")
+        {
+            card_name = pick_card(trace, i, '*', true);
+            return card_name;
+        }
+        string card = pick_card(trace, i, card_name[0], true);
+        if (card != null)
+            return card;
+        if (!tram_control.show_tram)
+        {
+            pause_player = true;
+            Time.timeScale = 0;
+            return "0";
+        }
+        card = pick_card(trace, i, "0cdhs"[card_suffling.final_tram], true);
+        if (card != null)
+            return card;
+        return pick_card(trace, i, '*', false);
+    }
+
+    // The highest (or lowest) ranked card of trace[0..i] in the suit, '*' for any suit; null if none.
+    string pick_card(string[] trace, int i, char suit, bool highest)
+    {
+        string card = null;
+        for (int k = 0; k <= i; k++)
+        {
+            if (suit != '*' && trace[k][0] != suit)
+                continue;
+            if (card == null || (card_rank(trace[k]) > card_rank(card)) == highest)
+                card = trace[k];
+        }
+        return card;
+    }
+
+    // Rank within a suit, J > 9 > A > 10 > K > Q > 8 > 7, from 8 down to 1.
+    public int card_rank(string name)
+    {
+        return "78qk1a9j".IndexOf(name[1]) + 1;
+    }
+
+    // Points: J 3, 9 2, A 1, 10 1, the rest 0.
+    public int card_point(string name)
+    {
+        return new int[] { 0, 0, 0, 0, 0, 1, 1, 2, 3 }[card_rank(name)];
+    }
+
+    // A card of the led suit is worth its rank, a trump once shown ranks above every led card,
+    // and any other card is worth 0.
+    public void card_value_assaign()
+    {
+        tram = "0cdhs".Substring(card_suffling.final_tram, 1);
+        player_1_cardvalue = card_value(player_1_card);
+        player_2_cardvalue = card_value(player_2_card);
+        player_3_cardvalue = card_value(player_3_card);
+        player_4_cardvalue = card_value(player_4_card);
+    }
+
+    int card_value(string name)
+    {
+        if (tram_control.show_tram && name[0] == tram[0])
+            return card_rank(name) + 8;
+        if (name[0] == card_name[0])
+            return card_rank(name);
+        return 0;
+    }
+
+    // The trick's points go to the winner's team, players 1 and 3 or players 2 and 4.
+    public void current_point()
+    {
+        int points = card_point(player_1_card) + card_point(player_2_card) + card_point(player_3_card) + card_point(player_4_card);
+        if (high_card_player == 1 || high_card_player == 3)
+            team_1_point = team_1_point + points;
+        else
+            team_2_point = team_2_point + points;
+    }
+
     // Check highest value based on tram
 
     public void high_card_check()
@@ -709,6 +808,37 @@ public partial class Play : MonoBehaviour
         }
 
 
+    }
+
+    public void DoMyWindow(int windowID)
+    {
+        if (sound_play_temp == 0)
+        {
+            audio.clip = no_no_no;
+            audio.Play();
+            audio.loop = false;
+            sound_play_temp++;
+        }
+
+        GUI.skin = Menuskin;
+        GUI.skin.label.fontSize = 30;
+        GUI.Label(new Rect(0, 0, 300, 50), "Wrong Move");
+        GUI.skin.label.fontSize = 25;
+        GUI.Label(new Rect(100, 50, 200, 50), "Please play a");
+
+        // The led card's first letter c, d, h or s names the suit to follow.
+        string[] suits = { "Club", "Diamond", "Heart", "Spade" };
+        GUI.Label(new Rect(140, 80, 140, 50), suits["cdhs".IndexOf(card_name[0])]);
+
+        GUI.skin = Menuskin;
+        GUI.skin.button.fontSize = 20;
+        if (GUI.Button(new Rect(180, 130, 60, 40), "ok"))
+        {
+            // Restores time so the paused game continues.
+            Time.timeScale = 1;
+            pause = false;
+            sound_play_temp = 0;
+        }
     }
 
     public void DoMyWindow2(int windowID)
