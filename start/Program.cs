@@ -70,7 +70,7 @@ public static class Program
             text.Append($"  {card.name,-4}{face.sprite.name,-6}{face.sortingOrder,4}  {card.transform.position}\n");
         }
         text.Append("objects:\n");
-        foreach (var other in Engine.Objects.Where(o => o.transform.parent == null && o.GetComponent<SpriteRenderer>() != null && o.name != "Play Card"))
+        foreach (var other in Engine.Objects.Where(o => o.transform.parent == null && o.GetComponent<SpriteRenderer>() != null))
         {
             var shown = other.GetComponent<SpriteRenderer>();
             var turn = other.transform.rotation;
