@@ -81,6 +81,7 @@ public class Control : MonoBehaviour {
         }
 
         play.player_1_card = gameObject.name;
+        tram_control.tram_show_by_you = false; // the must-trump rule holds only in the trick asked in
         card.sortingOrder = play.no_of_play + 4 * (play.how_many_times + 1) + 32;
         card_suffling.allingment();
         transform.position = new Vector3(0.6f, -0.45f, 0);

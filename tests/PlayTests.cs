@@ -105,6 +105,16 @@ public class PlayTests
         game.WaitFor(() => game.Play.how_many_times == 1);
         Assert.Equal(1, game.Play.high_card_player);
         Assert.Equal(3, game.Play.team_1_point);
+
+        // A later trick, short of the led suit with a trump in hand, not asked: any card is taken.
+        game.WaitFor(() => game.PlayerOnesTurn);
+        game.Play.current_player = 4;
+        game.WaitFor(() => game.PlayerOnesTurn);
+        Assert.Equal("s9", game.Play.card_name);
+        Assert.Contains("d7", Game.Hand(1));
+        game.Click("c9");
+        Assert.DoesNotContain("c9", Game.Hand(1));
+        Assert.Equal(2, game.Play.no_of_play);
     }
 
     [Fact]
