@@ -1195,6 +1195,7 @@ public partial class Card_suffling : MonoBehaviour
 				call = 28;
 				player_1_temp = true;
 			}
+			GUI.enabled = true;
 			if (GUI.Button (new Rect (callbox_x1 + 3 * callbox_x2, callbox_y1 + 3 * callbox_y2, 2 * callbox_x2, callbox_y2), "Pass")) {
 				call = 0;
 				player_1_temp = true;

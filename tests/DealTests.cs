@@ -37,6 +37,13 @@ public class DealTests
         }
         Assert.True(Game.Shows("Call"));
         Assert.True(Game.Offers("16") && Game.Offers("28") && Game.Offers("Pass"));
+
+        // At a top call of 28 that player 1 may not match, only Pass is on.
+        (game.Dealer.max_call, game.Dealer.stay_on_caller) = (28, 2);
+        Engine.Frame();
+        Assert.Contains("button (disabled) \"28\"", Engine.Drawn);
+        game.Press("Pass");
+        Assert.True(game.Dealer.player_1_pass);
     }
 
     [Fact]
