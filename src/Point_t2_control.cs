@@ -134,8 +134,8 @@ public class Point_t2_control : MonoBehaviour
         GUI.skin.label.fontSize = 50;
         GUI.contentColor = Color.red;
 
-        // The test here is inverted from the team 1 screen: point below -5 is a win for this team,
-        // and any other ending is shown as a loss.
+        // The screen speaks to player 1: this team's point below -5 is a win for players 1 and 3,
+        // and past 5 a loss.
         if (point < -5)
         {
 
