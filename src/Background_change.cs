@@ -62,7 +62,6 @@ public class Background_change : MonoBehaviour
 	
 	public virtual void OnGUI ()
 	{
-		bool b = true;
 		GUI.skin = Menuskin2;
 		// Font size scales with screen width: at 1092 pixels wide this gives 5 * 1092 / 273 = 20.
 		GUI.skin.label.fontSize = 5 * Screen.width / 273;
@@ -79,7 +78,7 @@ public class Background_change : MonoBehaviour
 		GUI.Label(new Rect(0, Screen.height - 20, Screen.width, 20), string.Empty);
 		// While any dialog is open the menu bar and dropdowns are disabled, so only the dialog
 		// takes input.
-		if (about == b || instruction == b || se_name == b)
+		if (about == true || instruction == true || se_name == true)
 				GUI.enabled = false;
 		else
 				GUI.enabled = true;
@@ -104,7 +103,7 @@ public class Background_change : MonoBehaviour
 				button2_click = false;
 				Time.timeScale = 0;
 		}
-		if (button1_click == b) {
+		if (button1_click == true) {
 				// An empty label under each button draws the skin's backdrop behind it.
 				GUI.Label(new Rect(0, 20, 100, 30), string.Empty);
 				if (GUI.Button(new Rect(0, 20, 100, 30), "New Game")) {
@@ -126,7 +125,7 @@ public class Background_change : MonoBehaviour
 						Application.Quit();
 				}
 		}
-		if (button2_click == b) {
+		if (button2_click == true) {
 				GUI.Label(new Rect(50, 20, 100, 30), string.Empty);
 				if (GUI.Button(new Rect(50, 20, 100, 30), "Black")) {
 						// The saved code must match the one Start reads back.
@@ -164,7 +163,7 @@ public class Background_change : MonoBehaviour
 						button2_click = false;
 				}
 		}
-		if (button3_click == b) {
+		if (button3_click == true) {
 				GUI.Label(new Rect(100, 20, 100, 30), string.Empty);
 				if (GUI.Button(new Rect(100, 20, 100, 30), "Instruction")) {
 						instruction = true;
@@ -179,7 +178,7 @@ public class Background_change : MonoBehaviour
 		GUI.skin = Menuskin2;
 		// This screen-sized button is drawn after the dropdowns, so a click outside them closes
 		// the open menu and resumes play. It uses Menuskin2, which governs how it looks.
-		if (button1_click == b || button2_click == b || button3_click == b)
+		if (button1_click == true || button2_click == true || button3_click == true)
 				if (GUI.Button(new Rect(0, 0, Screen.width, Screen.height), string.Empty)) {
 						button1_click = false;
 						button2_click = false;
@@ -188,19 +187,19 @@ public class Background_change : MonoBehaviour
 				}
 		// Re-enabled so the dialog windows stay usable after the menu bar was disabled.
 		GUI.enabled = true;
-		if (instruction == b) {
+		if (instruction == true) {
 			GUI.skin = Menuskin;
 			Rect r3 = new Rect(Screen.width /2-400, Screen.height/2-225, 800, 450);
 			// All three dialogs use window ID 0; the flags are set from separate menus, so
 			// normally only one is open at once.
 			r3=GUI.Window(0, r3, DoMyWindow, string.Empty);
 		}
-		if (about == b) {
+		if (about == true) {
 			GUI.skin = Menuskin2;
 			Rect r3 = new Rect(Screen.width/2-400, Screen.height/2-225, 800, 450);
 			r3=GUI.Window(0, r3, DoMyWindow2, string.Empty);
 		}
-		if (se_name == b) {
+		if (se_name == true) {
 			GUI.skin = Menuskin3;
 			Rect r3 = new Rect(Screen.width /2- 400, Screen.height/2-225, 800, 450);
 			r3=GUI.Window(0, r3, DoMyWindow3, string.Empty);

@@ -51,10 +51,9 @@ public class Tram_control : MonoBehaviour {
 
 
 
-        bool united_by_you = true;
 		// During second_divition the trump is hidden and tram_sprite is chosen; for another top
 		// caller it follows final_tram, and for player 1 it follows the button chosen.
-		if( card_suffling.second_divition == united_by_you ) 
+		if( card_suffling.second_divition == true ) 
 		{
 			
 			show_tram = false;
@@ -110,7 +109,7 @@ public class Tram_control : MonoBehaviour {
 		}
 
 		// show_tram picks the face shown: the trump sprite when true, the default back when false.
-		if (show_tram == united_by_you)
+		if (show_tram == true)
 			((SpriteRenderer)this.GetComponent(typeof(SpriteRenderer))).sprite = tram_sprite;
 		else if (!show_tram)
 			((SpriteRenderer)this.GetComponent(typeof(SpriteRenderer))).sprite = defaultsprite;
@@ -123,18 +122,17 @@ public class Tram_control : MonoBehaviour {
         // is open.
         if(Time.timeScale != 0)
         { 
-		    bool united_by_you = true;
 		    // Asking for the trump at the start of a trick, with no card played yet, is refused:
 		    // halt is cleared and the game pauses below.
-		    if( card_suffling.game_on == united_by_you && !show_tram && play.current_player == 1 && play.no_of_play == 0 && play.play_again == united_by_you) 
+		    if( card_suffling.game_on == true && !show_tram && play.current_player == 1 && play.no_of_play == 0 && play.play_again == true) 
 				halt = false ; 
-		    else if(card_suffling.game_on == united_by_you && !show_tram && play.current_player == 1 && play.play_again == united_by_you)
+		    else if(card_suffling.game_on == true && !show_tram && play.current_player == 1 && play.play_again == true)
             {
 
                 // Otherwise Play decides through tram_play_check; the reveal is only flagged when
                 // halt is still true afterwards.
                 play.tram_play_check();
-                if (halt == united_by_you)
+                if (halt == true)
                     tram_show_by_you = true;
             }
             if (!halt)
@@ -147,12 +145,11 @@ public class Tram_control : MonoBehaviour {
 	
 	void OnGUI () {
 
-        bool united_by_you = true;
 
 
 		// The suit picker shows only for player 1 as top caller while temp is true; any choice
 		// clears temp and closes it.
-		if(card_suffling.top_caller == 1 && temp == united_by_you && card_suffling.second_divition == united_by_you )
+		if(card_suffling.top_caller == 1 && temp == true && card_suffling.second_divition == true )
 		{
 			
 			GUI.skin = Menuskin;

@@ -22,10 +22,9 @@ public class arrow_control : MonoBehaviour {
 	// Update is called once per frame
 	void Update ()
 	{
-        bool united_by_you = true;
         // Hidden between tricks (play_again) and when no game is on, so it never points at a stale
         // winner.
-        if (card_suffling.game_on == united_by_you && !play.play_again)
+        if (card_suffling.game_on == true && !play.play_again)
 	    {
 			if (play.high_card_player == 1)
 			{
