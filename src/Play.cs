@@ -250,8 +250,7 @@ public partial class Play : MonoBehaviour
 
         // get_it is only true when player1 click the middle onto the board
 
-        int scene_child;
-		scene_child = 0;
+        int order = 0;
         if (get_it == true)
         {
 			
@@ -260,11 +259,11 @@ public partial class Play : MonoBehaviour
 			foreach (Transform t in ts) {
 			if(t.gameObject.name.Length < 4)
 				{
-				scene_child = (t.gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sortingOrder;
+				order = (t.gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sortingOrder;
 				// A card played in trick n (0-based) gets sorting order 32 + 4*(n+1) + position,
 				// so this picks up the cards of the trick being collected and anything played
 				// later. For trick 0 that is 36 and up.
-				if (scene_child >= (32 + (4 * (how_many_times + 1))))
+				if (order >= (32 + (4 * (how_many_times + 1))))
 				{
 					
 					// Collected cards move toward the winner's seat.
@@ -314,19 +313,19 @@ public partial class Play : MonoBehaviour
     public void player_1()
     {
         // Only children with names shorter than 4 characters are treated as cards.
-        int scene_child = 0;
+        int order = 0;
         illigal_move = false; // Reset everytime player 1 move happen. 
         // Declare each child in the scene
-        Transform[] t = this.gameObject.GetComponentsInChildren<Transform>();
-		foreach (Transform ua in t) {
-			if(ua.gameObject.name.Length < 4)
+        Transform[] ts = this.gameObject.GetComponentsInChildren<Transform>();
+		foreach (Transform t in ts) {
+			if(t.gameObject.name.Length < 4)
 		{
-                scene_child = (ua.gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sortingOrder;
+                order = (t.gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sortingOrder;
 			// Player 1's hand uses sorting orders 0-3 and 16-19. If a card of the led suit is
 			// still in hand, the move is flagged and the game is frozen until the dialog is
 			// closed.
-			if (scene_child < 4 || (scene_child >= 16 && scene_child < 20 ))
-			if (ua.gameObject.name[0] == card_name[0])
+			if (order < 4 || (order >= 16 && order < 20 ))
+			if (t.gameObject.name[0] == card_name[0])
 			{
 				illigal_move = true;
 				pause = true;
@@ -353,25 +352,24 @@ public partial class Play : MonoBehaviour
 		// Time.timeScale 0 also stops it.
 		if (seconds <= 0) {
 			seconds = 0.3f;
-        int scene_child = 0;
+        int order = 0;
         // i ends as the index of the last card found, so 0 means one card is left and -1 means
         // none.
         int i=-1; // Take ten position in player 2 card by i variable
-        string[] trace = null;
         // Room for 8 cards, which is the most a player holds since a hand lasts 8 tricks.
-        trace = new string[8];
+        string[] trace = new string[8];
         // Declare each child in the scene
-        Transform[] t = this.gameObject.GetComponentsInChildren<Transform>();
-		foreach (Transform ua in t) {
-			if(ua.gameObject.name.Length < 4)
+        Transform[] ts = this.gameObject.GetComponentsInChildren<Transform>();
+		foreach (Transform t in ts) {
+			if(t.gameObject.name.Length < 4)
             {
-                scene_child = (ua.gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sortingOrder;
+                order = (t.gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sortingOrder;
                 // Player 2's hand uses sorting orders 4-7 and 20-23.
-                if ((scene_child >= 4 && scene_child < 8) || (scene_child >= 20 && scene_child < 24))
+                if ((order >= 4 && order < 8) || (order >= 20 && order < 24))
                 {
 
                     i++;
-                    trace[i] = ua.gameObject.name;
+                    trace[i] = t.gameObject.name;
                 }
             }
         }
@@ -398,14 +396,13 @@ public partial class Play : MonoBehaviour
         // player_2_card variable compared with the real name in the scene
 
 
-        Transform[] t2 = t;
-        foreach (Transform ub in t2)
+        foreach (Transform t in ts)
         {
-            if (ub.gameObject.name == player_2_card)
+            if (t.gameObject.name == player_2_card)
             {
-                (ub.gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sortingOrder = no_of_play + 4 * (how_many_times + 1) + 32;
+                (t.gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sortingOrder = no_of_play + 4 * (how_many_times + 1) + 32;
                 card_suffling.allingment();
-                ub.gameObject.transform.position = new Vector3(1.1f, 0, 0);
+                t.gameObject.transform.position = new Vector3(1.1f, 0, 0);
                 audio.clip = click;
                 audio.Play();
                 audio.loop = false;
@@ -429,22 +426,21 @@ public partial class Play : MonoBehaviour
         seconds -= 1 * Time.deltaTime;
 		if (seconds <= 0) {
 			seconds = 0.3f;
-        int scene_child = 0;
+        int order = 0;
         int i = -1; // Take ten position in player 3 card by i variable
-        string[] trace = null;
-        trace = new string[8];
+        string[] trace = new string[8];
         // Declare each child in the scene
-        Transform[] t = this.gameObject.GetComponentsInChildren<Transform>();
-		foreach (Transform ua in t) {
-			if(ua.gameObject.name.Length < 4)
+        Transform[] ts = this.gameObject.GetComponentsInChildren<Transform>();
+		foreach (Transform t in ts) {
+			if(t.gameObject.name.Length < 4)
             {
-                scene_child = (ua.gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sortingOrder;
+                order = (t.gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sortingOrder;
                 // Player 3's hand uses sorting orders 8-11 and 24-27.
-                if ((scene_child >= 8 && scene_child < 12) || (scene_child >= 24 && scene_child < 28))
+                if ((order >= 8 && order < 12) || (order >= 24 && order < 28))
                 {
 
                     i++;
-                    trace[i] = ua.gameObject.name;
+                    trace[i] = t.gameObject.name;
                 }
             }
         }
@@ -469,14 +465,13 @@ public partial class Play : MonoBehaviour
         // player_3_card variable compared with the real name in the scene
 
 
-        Transform[] t2 = t;
-        foreach (Transform ub in t2)
+        foreach (Transform t in ts)
         {
-            if (ub.gameObject.name == player_3_card)
+            if (t.gameObject.name == player_3_card)
             {
-                (ub.gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sortingOrder = no_of_play + 4 * (how_many_times + 1) + 32;
+                (t.gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sortingOrder = no_of_play + 4 * (how_many_times + 1) + 32;
                 card_suffling.allingment();
-                ub.gameObject.transform.position = new Vector3(0.6f, 0.45f, 0);
+                t.gameObject.transform.position = new Vector3(0.6f, 0.45f, 0);
                 audio.clip = click;
                 audio.Play();
                 audio.loop = false;
@@ -497,22 +492,21 @@ public partial class Play : MonoBehaviour
         seconds -= 1 * Time.deltaTime;
 		if (seconds <= 0) {
 			seconds = 0.3f;
-        int scene_child = 0;
+        int order = 0;
         int i = -1; // Take ten position in player 4 card by i variable
-        string[] trace = null;
-        trace = new string[8];
+        string[] trace = new string[8];
         // Declare each child in the scene
-        Transform[] t = this.gameObject.GetComponentsInChildren<Transform>();
-		foreach (Transform ua in t) {
-			if(ua.gameObject.name.Length < 4)
+        Transform[] ts = this.gameObject.GetComponentsInChildren<Transform>();
+		foreach (Transform t in ts) {
+			if(t.gameObject.name.Length < 4)
             {
-                scene_child = (ua.gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sortingOrder;
+                order = (t.gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sortingOrder;
                 // Player 4's hand uses sorting orders 12-15 and 28-31.
-                if ((scene_child >= 12 && scene_child < 16) || (scene_child >= 28 && scene_child < 32))
+                if ((order >= 12 && order < 16) || (order >= 28 && order < 32))
                 {
 
                     i++;
-                    trace[i] = ua.gameObject.name;
+                    trace[i] = t.gameObject.name;
                 }
             }
         }
@@ -537,14 +531,13 @@ public partial class Play : MonoBehaviour
         // player_4_card variable compared with the real name in the scene
 
 
-        Transform[] t2 = t;
-        foreach (Transform ub in t2)
+        foreach (Transform t in ts)
         {
-            if (ub.gameObject.name == player_4_card)
+            if (t.gameObject.name == player_4_card)
             {
-                (ub.gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sortingOrder = no_of_play + 4 * (how_many_times + 1) + 32;
+                (t.gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sortingOrder = no_of_play + 4 * (how_many_times + 1) + 32;
                 card_suffling.allingment();
-                ub.gameObject.transform.position = new Vector3(0.1f, 0, 0);
+                t.gameObject.transform.position = new Vector3(0.1f, 0, 0);
                 audio.clip = click;
                 audio.Play();
                 audio.loop = false;
@@ -977,20 +970,20 @@ public partial class Play : MonoBehaviour
 
     public void tram_play_check()
     {
-        int scene_child = 0;
+        int order = 0;
         // Declare each child in the scene
-        Transform[] t = this.gameObject.GetComponentsInChildren<Transform>();
-        foreach (Transform ua in t)
+        Transform[] ts = this.gameObject.GetComponentsInChildren<Transform>();
+        foreach (Transform t in ts)
         {
-			if(ua.gameObject.name.Length < 4)
+			if(t.gameObject.name.Length < 4)
             {
-				scene_child = (ua.gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sortingOrder;
+				order = (t.gameObject.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).sortingOrder;
 				// Looks at player 1's hand, with sorting orders 0-3 and 16-19.
-				if (scene_child < 4 || (scene_child>15 && scene_child<20))
+				if (order < 4 || (order>15 && order<20))
 				{	
 						
 				// Holding a card of the led suit keeps the trump hidden and ends the scan.
-				if (card_name [0] == ua.gameObject.name [0])
+				if (card_name [0] == t.gameObject.name [0])
 			{
 				tram_control.halt = false;
 				tram_control.show_tram = false;
