@@ -145,30 +145,30 @@ public partial class Card_suffling : MonoBehaviour
 	/// </summary>
 	public virtual void check_marraige ()
 	{
-		string tram = null;
-		int temp1;
+		string tram_suit = null;
+		int order;
 		int king_id = -1;
 		int queen_id = -1;
 
-		// final_tram 1..4 maps to the suit prefix c, d, h, s. With any other value tram stays null
-		// and the names searched become "k" and "q".
+		// final_tram 1..4 maps to the suit prefix c, d, h, s. With any other value tram_suit stays
+		// null and the names searched become "k" and "q".
 		if (final_tram == 1)
-			tram = "c";
+			tram_suit = "c";
 		else if (final_tram == 2)
-			tram = "d";
+			tram_suit = "d";
 		else if (final_tram == 3)
-			tram = "h";
+			tram_suit = "h";
 		else if (final_tram == 4)
-			tram = "s";
+			tram_suit = "s";
 
 		Component[] ct = gameObject.GetComponentsInChildren (typeof(Transform));
 		foreach (Transform t in ct) {
 			if (t.gameObject.name.Length < 4) {
-				temp1 = t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder;
-				if (t.gameObject.name == tram + "k")
-					king_id = temp1;
-				else if (t.gameObject.name == tram + "q")
-					queen_id = temp1;
+				order = t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder;
+				if (t.gameObject.name == tram_suit + "k")
+					king_id = order;
+				else if (t.gameObject.name == tram_suit + "q")
+					queen_id = order;
 			}
 		}
 		// Both cards must fall in one player's two slot bands. For example queen at 2 and king at
@@ -237,34 +237,34 @@ public partial class Card_suffling : MonoBehaviour
 		// Reads the current slot of every card into cardno in child order. The later loops index
 		// cardno with the same child order, so those loops must count cards the same way.
 		Component[] ct = gameObject.GetComponentsInChildren (typeof(Transform));
-		int temp = -1;
-		int temp1 = 0;
-		int master_temp;
+		int card_index = -1;
+		int hand_index = 0;
+		int order;
 		foreach (Transform t in ct) {
 			if (t.gameObject.name.Length < 4) {
-				temp++;
-				cardno [temp] = t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder;
+				card_index++;
+				cardno [card_index] = t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder;
 			}
 		}
 		if (first_divition == true) {
 			// Slots are shuffled and written back to the cards. Player 1's first four cards are
 			// then renumbered 0,1,2,3 in child order, so they show in order at the bottom.
 			Shuffle (cardno);
-			temp = -1;
+			card_index = -1;
 			foreach (Transform t in ct) {
 				if (t.gameObject.name.Length < 4) {
-					temp++;
-					t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder = cardno [temp];
-					if (cardno [temp] >= 0 && cardno [temp] < 4) {
-						t.gameObject.transform.position = new Vector3 (pos1_x + 0.6f * temp1, pos1_y, 0);
-						t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder = temp1;
-						temp1++;
-					} else if (cardno [temp] >= 4 && cardno [temp] < 8) {
-						t.gameObject.transform.position = new Vector3 (pos2_x, pos2_y - 0.5f * (cardno [temp] - 4), 0);
-					} else if (cardno [temp] >= 8 && cardno [temp] < 12) {
-						t.gameObject.transform.position = new Vector3 (pos3_x + 0.6f * (cardno [temp] - 8), pos3_y, 0);
-					} else if (cardno [temp] >= 12 && cardno [temp] < 16) {
-						t.gameObject.transform.position = new Vector3 (pos4_x, pos4_y - 0.5f * (cardno [temp] - 12), 0);
+					card_index++;
+					t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder = cardno [card_index];
+					if (cardno [card_index] >= 0 && cardno [card_index] < 4) {
+						t.gameObject.transform.position = new Vector3 (pos1_x + 0.6f * hand_index, pos1_y, 0);
+						t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder = hand_index;
+						hand_index++;
+					} else if (cardno [card_index] >= 4 && cardno [card_index] < 8) {
+						t.gameObject.transform.position = new Vector3 (pos2_x, pos2_y - 0.5f * (cardno [card_index] - 4), 0);
+					} else if (cardno [card_index] >= 8 && cardno [card_index] < 12) {
+						t.gameObject.transform.position = new Vector3 (pos3_x + 0.6f * (cardno [card_index] - 8), pos3_y, 0);
+					} else if (cardno [card_index] >= 12 && cardno [card_index] < 16) {
+						t.gameObject.transform.position = new Vector3 (pos4_x, pos4_y - 0.5f * (cardno [card_index] - 12), 0);
 					}
 					
 				}
@@ -288,26 +288,26 @@ public partial class Card_suffling : MonoBehaviour
 			call_on = true;
 		}
 		if (second_divition == true) {
-			temp = -1;
-			temp1 = 4;
+			card_index = -1;
+			hand_index = 4;
 			foreach (Transform t in ct) {
 				if (t.gameObject.name.Length < 4) {
-					temp++;
+					card_index++;
 					// Only cards in slots above 15 move in this pass. Player 1's cards are laid
 					// from column 4 onward, after the four already shown. The card in slot 18 is
 					// recorded as seven_card_name.
 					if (t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder > 15) {
-						if (cardno [temp] >= 16 && cardno [temp] < 20) {
-							t.gameObject.transform.position = new Vector3 (pos1_x + 0.6f * temp1, pos1_y, 0);
-							temp1 += 1;
+						if (cardno [card_index] >= 16 && cardno [card_index] < 20) {
+							t.gameObject.transform.position = new Vector3 (pos1_x + 0.6f * hand_index, pos1_y, 0);
+							hand_index += 1;
 							if (t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder == 18)
 								seven_card_name = t.gameObject.name;
-						} else if (cardno [temp] >= 20 && cardno [temp] < 24) {
-							t.gameObject.transform.position = new Vector3 (pos2_x, pos2_y - 0.5f * (cardno [temp] - 16), 0);
-						} else if (cardno [temp] >= 24 && cardno [temp] < 28) {
-							t.gameObject.transform.position = new Vector3 (pos3_x + 0.6f * (cardno [temp] - 20), pos3_y, 0);
-						} else if (cardno [temp] >= 28 && cardno [temp] < 32) {
-							t.gameObject.transform.position = new Vector3 (pos4_x, pos4_y - 0.5f * (cardno [temp] - 24), 0);
+						} else if (cardno [card_index] >= 20 && cardno [card_index] < 24) {
+							t.gameObject.transform.position = new Vector3 (pos2_x, pos2_y - 0.5f * (cardno [card_index] - 16), 0);
+						} else if (cardno [card_index] >= 24 && cardno [card_index] < 28) {
+							t.gameObject.transform.position = new Vector3 (pos3_x + 0.6f * (cardno [card_index] - 20), pos3_y, 0);
+						} else if (cardno [card_index] >= 28 && cardno [card_index] < 32) {
+							t.gameObject.transform.position = new Vector3 (pos4_x, pos4_y - 0.5f * (cardno [card_index] - 24), 0);
 						}
 					}
 				}
@@ -316,73 +316,73 @@ public partial class Card_suffling : MonoBehaviour
 			// pass renumbers the first four as the low band and the rest as the high band. For
 			// example player 2's sixth card gets 5+16 = 21. The ranges on the current order leave
 			// alone cards an earlier pass already renumbered.
-			temp = -1;
-			temp1 = 0;
+			card_index = -1;
+			hand_index = 0;
 			foreach (Transform t in ct) {
 				if (t.gameObject.name.Length < 4) {
-					temp++;
+					card_index++;
 					if (t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder > 15 || t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder < 4) {
-						if (cardno [temp] >= 16 && cardno [temp] < 20 || cardno [temp] < 4) {
-							t.gameObject.transform.position = new Vector3 (pos1_x + 0.6f * temp1, pos1_y, 0);
-							if (temp1 < 4)
-								t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder = temp1;
+						if (cardno [card_index] >= 16 && cardno [card_index] < 20 || cardno [card_index] < 4) {
+							t.gameObject.transform.position = new Vector3 (pos1_x + 0.6f * hand_index, pos1_y, 0);
+							if (hand_index < 4)
+								t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder = hand_index;
 							else
-								t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder = temp1 + 12;
-							temp1 += 1;
+								t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder = hand_index + 12;
+							hand_index += 1;
 						}
 					}
 				}
 			}
-			temp = -1;
-			temp1 = 0;
+			card_index = -1;
+			hand_index = 0;
 			foreach (Transform t in ct) {
 				if (t.gameObject.name.Length < 4) {
-					master_temp = t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder;
-					temp++;
-					if (master_temp > 19 || master_temp < 8) {
-						if (cardno [temp] >= 20 && cardno [temp] < 24 || (cardno [temp] < 8 && cardno [temp] >= 4)) {
-							t.gameObject.transform.position = new Vector3 (pos2_x, pos2_y - 0.5f * temp1, 0);
-							if (temp1 < 4)
-								t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder = temp1 + 4;
+					order = t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder;
+					card_index++;
+					if (order > 19 || order < 8) {
+						if (cardno [card_index] >= 20 && cardno [card_index] < 24 || (cardno [card_index] < 8 && cardno [card_index] >= 4)) {
+							t.gameObject.transform.position = new Vector3 (pos2_x, pos2_y - 0.5f * hand_index, 0);
+							if (hand_index < 4)
+								t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder = hand_index + 4;
 							else
-								t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder = temp1 + 16;
-							temp1 += 1;
+								t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder = hand_index + 16;
+							hand_index += 1;
 						}
 					}
 				}
 			}
-			temp = -1;
-			temp1 = 0;
+			card_index = -1;
+			hand_index = 0;
 			foreach (Transform t in ct) {
 				if (t.gameObject.name.Length < 4) {
-					master_temp = t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder;
-					temp++;
-					if (master_temp > 23 || master_temp < 12) {
-						if (cardno [temp] >= 24 && cardno [temp] < 28 || (cardno [temp] < 12 && cardno [temp] >= 8)) {
-							t.gameObject.transform.position = new Vector3 (pos3_x + 0.6f * temp1, pos3_y, 0);
-							if (temp1 < 4)
-								t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder = temp1 + 8;
+					order = t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder;
+					card_index++;
+					if (order > 23 || order < 12) {
+						if (cardno [card_index] >= 24 && cardno [card_index] < 28 || (cardno [card_index] < 12 && cardno [card_index] >= 8)) {
+							t.gameObject.transform.position = new Vector3 (pos3_x + 0.6f * hand_index, pos3_y, 0);
+							if (hand_index < 4)
+								t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder = hand_index + 8;
 							else
-								t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder = temp1 + 20;
-							temp1 += 1;
+								t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder = hand_index + 20;
+							hand_index += 1;
 						}
 					}
 				}
 			}
-			temp = -1;
-			temp1 = 0;
+			card_index = -1;
+			hand_index = 0;
 			foreach (Transform t in ct) {
 				if (t.gameObject.name.Length < 4) {
-					master_temp = t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder;
-					temp++;
-					if (master_temp > 27 || master_temp < 16) {
-						if (cardno [temp] >= 28 && cardno [temp] < 32 || (cardno [temp] < 16 && cardno [temp] >= 12)) {
-							t.gameObject.transform.position = new Vector3 (pos4_x, pos4_y - 0.5f * temp1, 0);
-							if (temp1 < 4)
-								t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder = temp1 + 12;
+					order = t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder;
+					card_index++;
+					if (order > 27 || order < 16) {
+						if (cardno [card_index] >= 28 && cardno [card_index] < 32 || (cardno [card_index] < 16 && cardno [card_index] >= 12)) {
+							t.gameObject.transform.position = new Vector3 (pos4_x, pos4_y - 0.5f * hand_index, 0);
+							if (hand_index < 4)
+								t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder = hand_index + 12;
 							else
-								t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder = temp1 + 24;
-							temp1 += 1;
+								t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder = hand_index + 24;
+							hand_index += 1;
 						}
 					}
 				}
@@ -412,85 +412,85 @@ public partial class Card_suffling : MonoBehaviour
 	public virtual void allingment ()
 	{
 		Component[] ct = gameObject.GetComponentsInChildren (typeof(Transform));
-		int temp = -1;
-		int temp1 = 0;
-		int order_temp;
+		int card_index = -1;
+		int hand_index = 0;
+		int order;
 		foreach (Transform t in ct) {
 			if (t.gameObject.name.Length < 4) {
-				temp++;
-				cardno [temp] = t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder;
+				card_index++;
+				cardno [card_index] = t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder;
 			}
 		}
 		
-		temp = -1;
-		temp1 = 0;
+		card_index = -1;
+		hand_index = 0;
 		foreach (Transform t in ct) {
 			if (t.gameObject.name.Length < 4) {
-				temp++;
+				card_index++;
 				if (t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder > 15 || t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder < 4) {
-					if (cardno [temp] >= 16 && cardno [temp] < 20 || cardno [temp] < 4) {
-						t.gameObject.transform.position = new Vector3 (pos1_x + 0.6f * temp1, pos1_y, 0);
-						if (temp1 < 4)
-							t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder = temp1;
+					if (cardno [card_index] >= 16 && cardno [card_index] < 20 || cardno [card_index] < 4) {
+						t.gameObject.transform.position = new Vector3 (pos1_x + 0.6f * hand_index, pos1_y, 0);
+						if (hand_index < 4)
+							t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder = hand_index;
 						else
-							t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder = temp1 + 12;
-						temp1 += 1;
+							t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder = hand_index + 12;
+						hand_index += 1;
 					}
 				}
 			}
 		}
-		temp = -1;
-		temp1 = 0;
+		card_index = -1;
+		hand_index = 0;
 		foreach (Transform t in ct) {
 			if (t.gameObject.name.Length < 4) {
-				order_temp = t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder;
-				temp++;
-				if (order_temp > 19 || order_temp < 8) {
-					if (cardno [temp] >= 20 && cardno [temp] < 24 || (cardno [temp] < 8 && cardno [temp] >= 4)) {
-						t.gameObject.transform.position = new Vector3 (pos2_x, pos2_y - 0.5f * temp1, 0);
-						if (temp1 < 4)
-							t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder = temp1 + 4;
+				order = t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder;
+				card_index++;
+				if (order > 19 || order < 8) {
+					if (cardno [card_index] >= 20 && cardno [card_index] < 24 || (cardno [card_index] < 8 && cardno [card_index] >= 4)) {
+						t.gameObject.transform.position = new Vector3 (pos2_x, pos2_y - 0.5f * hand_index, 0);
+						if (hand_index < 4)
+							t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder = hand_index + 4;
 						else
-							t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder = temp1 + 16;
-						temp1 += 1;
+							t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder = hand_index + 16;
+						hand_index += 1;
 					}
 				}
 			}
 		}
-		temp = -1;
-		temp1 = 0;
+		card_index = -1;
+		hand_index = 0;
 		foreach (Transform t in ct) {
 			if (t.gameObject.name.Length < 4) {
-				order_temp = t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder;
-				temp++;
-				if (order_temp > 23 || order_temp < 12) {
-					if (cardno [temp] >= 24 && cardno [temp] < 28 || (cardno [temp] < 12 && cardno [temp] >= 8)) {
-						t.gameObject.transform.position = new Vector3 (pos3_x + 0.6f * temp1, pos3_y, 0);
-						if (temp1 < 4)
-							t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder = temp1 + 8;
+				order = t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder;
+				card_index++;
+				if (order > 23 || order < 12) {
+					if (cardno [card_index] >= 24 && cardno [card_index] < 28 || (cardno [card_index] < 12 && cardno [card_index] >= 8)) {
+						t.gameObject.transform.position = new Vector3 (pos3_x + 0.6f * hand_index, pos3_y, 0);
+						if (hand_index < 4)
+							t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder = hand_index + 8;
 						else
-							t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder = temp1 + 20;
-						temp1 += 1;
+							t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder = hand_index + 20;
+						hand_index += 1;
 					}
 				}
 			}
 		}
-		temp = -1;
-		temp1 = 0;
+		card_index = -1;
+		hand_index = 0;
 		foreach (Transform t in ct) {
 			if (t.gameObject.name.Length < 4) {
-				order_temp = t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder;
-				temp++;
+				order = t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder;
+				card_index++;
 				// The upper bound 32 here keeps cards outside every slot band, such as order 100,
 				// from being picked up as player 4's.
-				if (order_temp > 27 && order_temp < 32 || order_temp < 16) {
-					if (cardno [temp] >= 28 && cardno [temp] < 32 || (cardno [temp] < 16 && cardno [temp] >= 12)) {
-						t.gameObject.transform.position = new Vector3 (pos4_x, pos4_y - 0.5f * temp1, 0);
-						if (temp1 < 4)
-							t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder = temp1 + 12;
+				if (order > 27 && order < 32 || order < 16) {
+					if (cardno [card_index] >= 28 && cardno [card_index] < 32 || (cardno [card_index] < 16 && cardno [card_index] >= 12)) {
+						t.gameObject.transform.position = new Vector3 (pos4_x, pos4_y - 0.5f * hand_index, 0);
+						if (hand_index < 4)
+							t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder = hand_index + 12;
 						else
-							t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder = temp1 + 24;
-						temp1 += 1;
+							t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder = hand_index + 24;
+						hand_index += 1;
 					}
 				}
 			}
@@ -507,12 +507,12 @@ public partial class Card_suffling : MonoBehaviour
 		audio.clip = begin_sound;
 		audio.Play ();
 		audio.loop = false;
-		int temp = -1;
+		int card_index = -1;
 		Component[] ct = gameObject.GetComponentsInChildren (typeof(Transform));
 		foreach (Transform t in ct) {
 			if (t.gameObject.name.Length < 4) {
-				temp++;
-				t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder = temp;
+				card_index++;
+				t.gameObject.GetComponent<SpriteRenderer> ().sortingOrder = card_index;
 				t.gameObject.transform.position = new Vector3 (0.56f, 0, 0);
 			}
 		}
