@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public partial class Card_suffling : MonoBehaviour
+public class Card_suffling : MonoBehaviour
 {
 	public Tram_control tram_control;
 	public Play play;

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public partial class Play : MonoBehaviour
+public class Play : MonoBehaviour
 {
 
     public Card_suffling card_suffling;
